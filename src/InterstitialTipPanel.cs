@@ -1,0 +1,34 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// 广告价差界面
+/// </summary>
+public class InterstitialTipPanel : MonoBehaviour
+{
+    public float delayAdTime = 2;
+
+    void Start()
+    {
+        // The panel stays up delayAdTime seconds, then one more second, so it closes about 3
+        // seconds after it opens with the default values.
+        Invoke("ShowInterstitialAd",delayAdTime);
+    }
+
+
+    /// <summary>
+    /// 显示插屏广告
+    /// </summary>
+    public void ShowInterstitialAd()
+    {
+        Invoke("CloseThis",1);
+    }
+
+    /// <summary>
+    /// 关闭界面
+    /// </summary>
+    public void  CloseThis()
+    {
+        UIManager.Instance.PopUi();
+    }
+}
