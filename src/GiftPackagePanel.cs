@@ -113,8 +113,7 @@ public class GiftPackagePanel : MonoBehaviour
     {
         if (result)
         {
-            // This path only adds coins; it does not set NextAdTime, so no cooldown starts here.
-            UserDataManager.Instance.ChangeCoin(addDollarNum);
+            ShowVedioAdComplete();
         }
     }
 

@@ -21,6 +21,8 @@ public class InterstitialTipPanel : MonoBehaviour
     /// </summary>
     public void ShowInterstitialAd()
     {
+        PlatformControl.sdkCallBack = PlatformControl.Instance.nullCallBack;
+        PlatformControl.Instance.SDKCallBack(ADTYPE.INTERSTITIAL);
         Invoke("CloseThis",1);
     }
 

@@ -52,12 +52,23 @@ public class MainUi : MonoBehaviour
     {
         AudioManager.Instance.AddSource(Camera.main.GetComponent<AudioSource>());
         AudioManager.Instance.RefreshAudioSources();
+        RefreshInputNameShow();
+        RefreshAdGiftTime(null);
         CheckOpenSignPanel();
     }
 
     void Update()
     {
-
+        // Counts down as the gift panel does: RefreshAdGiftTime can clear isTimingAdGift once the
+        // cooldown passes, so the flag is tested again before the text is written.
+        if (isTimingAdGift)
+        {
+            RefreshAdGiftTime(null);
+            if (isTimingAdGift)
+            {
+                giftTimeText.text = TimeTools.GetHourStrByTs(GiftPackagePanel.NextAdTime - DateTime.Now);
+            }
+        }
     }
 
     private void InitComponent()

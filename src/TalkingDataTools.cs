@@ -74,7 +74,16 @@ public class TalkingDataTools
         Call("TkEvent", eventKey, eventValue);
     }
 
+    /// <summary>
+    /// Forwarded to the Android activity, which is taken from PlatformControl on first use.
+    /// </summary>
     public void Call(string methodName, params object[] args)
     {
+        if (TkAndroidObject == null)
+        {
+            TkAndroidObject = PlatformControl.Instance.GetAndroidObject();
+        }
+
+        TkAndroidObject.Call(methodName, args);
     }
 }

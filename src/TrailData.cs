@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// 特效数据
+/// </summary>
+[Serializable]
+public class TrailData : ShopItemData
+{
+}
