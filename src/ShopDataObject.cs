@@ -20,11 +20,6 @@ public abstract class ShopDataObject : ScriptableObject
         PlayerPrefs.SetInt(GetType().Name + "_UNLOCK_" + id, isUnlock ? 1 : 0);
     }
 
-    public int GetUnlockNum()
-    {
-        return DataList.Count(data => GetUnlockSta(data.id));
-    }
-
     /// <summary>
     /// 正在使用的id，默认为第一个
     /// </summary>

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class SignUiItem : MonoBehaviour
 {
     //已领取的签到天，后接天数
-    public const string SIGN_RECEIVE = "SIGN_RECEIVE_";
+    private const string SIGN_RECEIVE = "SIGN_RECEIVE_";
 
     private Text dayText;
     private Image rewardIcon;

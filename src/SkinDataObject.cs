@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// 所有皮肤的数据
@@ -29,6 +30,6 @@ public class SkinDataObject : ShopDataObject
 
     public int GetUnlockSkinNum()
     {
-        return GetUnlockNum();
+        return skinDataList.Count(data => GetUnlockSta(data.id));
     }
 }
