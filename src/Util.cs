@@ -9,7 +9,7 @@ public class Util
     /// Clips loaded so far, keyed by name. Failed loads are not stored, so a missing clip is looked
     /// up and logged again on each request.
     /// </summary>
-    public static Dictionary<string, AudioClip> audioSources =
+    public static Dictionary<string, AudioClip> audioClips =
 	    new Dictionary<string, AudioClip>();
 
     /// <summary>
@@ -46,22 +46,22 @@ public class Util
     /// <param name="name">声音名称</param>
     public static AudioClip GetVoiceByName(string name)
     {
-        if (audioSources.ContainsKey(name))
+        if (audioClips.ContainsKey(name))
         {
-            return audioSources[name];
+            return audioClips[name];
         }
 
-        AudioClip abc = Resources.Load<AudioClip>("Voices/" + name);
-        if (abc == null)
+        AudioClip clip = Resources.Load<AudioClip>("Voices/" + name);
+        if (clip == null)
         {
             Debug.LogError("resource下对应路径的资源不存在！");
         }
         else
         {
-            audioSources.Add(name, abc);
+            audioClips.Add(name, clip);
         }
 
-        return abc;
+        return clip;
     }
 
     /// <summary>
