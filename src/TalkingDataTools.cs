@@ -27,7 +27,7 @@ public class TalkingDataTools
 
     private static AndroidJavaObject TkAndroidObject;
 
-    private static TalkingDataTools _insatnce;
+    private static TalkingDataTools _instance;
 
     /// <summary>
     /// The constructor is private, so only Instance creates the object, on first access.
@@ -40,12 +40,12 @@ public class TalkingDataTools
     {
         get
         {
-            if (_insatnce == null)
+            if (_instance == null)
             {
-                _insatnce = new TalkingDataTools();
+                _instance = new TalkingDataTools();
             }
 
-            return _insatnce;
+            return _instance;
         }
     }
 
