@@ -25,7 +25,7 @@ public class MainUi : MonoBehaviour
     //礼包动画，可以推广
     private Animation giftAnim;
     //成就按钮
-    private GameObject achievetButton;
+    private GameObject achieveButton;
 
     //广告倒计时文字
     private Text giftTimeText;
@@ -87,8 +87,8 @@ public class MainUi : MonoBehaviour
         evaluateButton.SetActive(false);
         shopButton = buttonsRoot.Find("shopButton").gameObject;
         UIEventListener.Get(shopButton).onClick = OnClickShopButton;
-        achievetButton = buttonsRoot.transform.Find("achieveButton").gameObject;
-        UIEventListener.Get(achievetButton).onClick = OnClickAchieve;
+        achieveButton = buttonsRoot.transform.Find("achieveButton").gameObject;
+        UIEventListener.Get(achieveButton).onClick = OnClickAchieve;
         giftPackageButton = buttonsRoot.Find("giftPackageButton").gameObject;
         UIEventListener.Get(giftPackageButton).onClick = OnClickGiftButton;
         giftAnim = giftPackageButton.transform.Find("Image").GetComponent<Animation>();
