@@ -94,7 +94,7 @@ public class GiftPackagePanel : MonoBehaviour
         // Counting is on only while the stored next time is still ahead of now; a past or MinValue
         // time hides the countdown.
         isTimingAd = (NextAdTime - DateTime.Now).TotalSeconds > 0;
-        (giftTimeText).gameObject.SetActive(isTimingAd);
+        giftTimeText.gameObject.SetActive(isTimingAd);
     }
 
     /// <summary>

@@ -174,7 +174,7 @@ public class MainUi : MonoBehaviour
         // Uses the same rule as the gift panel: counting only while the stored time is still ahead
         // of now.
         isTimingAdGift = (GiftPackagePanel.NextAdTime - DateTime.Now).TotalSeconds > 0;
-        (giftTimeText).gameObject.SetActive(isTimingAdGift);
+        giftTimeText.gameObject.SetActive(isTimingAdGift);
         if (isTimingAdGift)
         {
             giftAnim.Stop();
