@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// 广告价差界面
+/// 插屏广告提示界面
 /// </summary>
 public class InterstitialTipPanel : MonoBehaviour
 {
