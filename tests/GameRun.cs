@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using Xunit;
 
-// The job tests run the built program, each in a working directory of its own.
+// These tests run the built program, each in a working directory of its own.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
